@@ -1,4 +1,5 @@
 using System;
+using RdtSharedFunctionality;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
@@ -257,7 +258,7 @@ namespace PrideMex
         {
             byte[] _tmp_reqstrg;
             AllShared.InsertStringWithFixedLength(out _tmp_reqstrg, inLicense, 20);
-            _RDT_PRODUCTACTIVATION_ANSWER _tmp_preanswstrg = new _RDT_PRODUCTACTIVATION_ANSWER();
+            _DALSANO_PRODUCTACTIVATION_ANSWER _tmp_preanswstrg = new _DALSANO_PRODUCTACTIVATION_ANSWER();
             if (Convert.ToBoolean(VALVIVO9LocalGenerateActivationRequest(_tmp_reqstrg, ref _tmp_preanswstrg)))
             {
                 byte[] _tmp_retvb;

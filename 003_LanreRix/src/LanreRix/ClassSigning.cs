@@ -1,4 +1,5 @@
 using System;
+using RdtSharedFunctionality;
 using System.Xml.Serialization;
 using System.IO;
 using System.Collections.Generic;

@@ -1,4 +1,5 @@
 using System;
+using RdtSharedFunctionality;
 using System.Collections.Generic;
 using System.Text;
 

@@ -1,4 +1,5 @@
 using System;
+using RdtSharedFunctionality;
 using System.Xml.Serialization;
 using System.IO;
 using Newtonsoft.Json;
@@ -153,6 +154,7 @@ namespace LanreRix
                 ser.Serialize(sw, myclone);
 
                 sw.Close();
+                returncode = true;
             }
             catch (AccessViolationException)
             {

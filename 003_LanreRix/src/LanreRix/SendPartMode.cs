@@ -2,7 +2,7 @@ using System.Net.Sockets;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
 using System.Security.Principal;
-using RdtGateLib;
+using RdtGate;
 
 
 namespace LanreRix

@@ -315,6 +315,17 @@ namespace PrideMex
 
         private void button2_Click(object sender, EventArgs e)
         {
+            // written back here as well as bound: Mono's bindings do not follow the nested Proxy members
+            MainTCOptions.Autostart = checkBox2.Checked;
+            MainTCOptions.Proxy.HTTPProxyServer = textBox_HTTPProxyServer.Text;
+            MainTCOptions.Proxy.HTTPProxyPort = textBox_HTTPProxyPort.Text;
+            MainTCOptions.Proxy.HTTPProxyNeedPassword = checkBox_HTTPProxyNeedPWD.Checked;
+            MainTCOptions.Proxy.HTTPProxyUsername = String.IsNullOrEmpty(textBox_HTTPProxyUserName.Text) ? "" : RijndaelSimple.Encrypt(textBox_HTTPProxyUserName.Text, "<passphrase>", "<salt>", "SHA1", 2, "IV_PLACEHOLDER16", 256);
+            MainTCOptions.Proxy.HTTPProxyPassword = String.IsNullOrEmpty(textBox_HTTPProxyPWD.Text) ? "" : RijndaelSimple.Encrypt(textBox_HTTPProxyPWD.Text, "<passphrase>", "<salt>", "SHA1", 2, "IV_PLACEHOLDER16", 256);
+            MainTCOptions.UseRemoteGate = radioButton2.Checked;
+            MainTCOptions.GateHost = gateHostTextBox.Text;
+            MainTCOptions.GatePort = gatePortTextBox.Text;
+            MainTCOptions.Save();
         }
 
         private void checkBox_HTTPProxyNeedPWD_CheckedChanged(object sender, EventArgs e)
@@ -353,8 +364,15 @@ namespace PrideMex
                 catch
                 { }
 
+            textBox_HTTPProxyServer.Text = MainTCOptions.Proxy.HTTPProxyServer;
+            textBox_HTTPProxyPort.Text = MainTCOptions.Proxy.HTTPProxyPort;
+            checkBox_HTTPProxyNeedPWD.Checked = MainTCOptions.Proxy.HTTPProxyNeedPassword;
             radioButton_NoProxy.Checked = !MainTCOptions.Proxy.UseHTTPProxy;
             radioButton_Proxy.Checked = MainTCOptions.Proxy.UseHTTPProxy;
+
+            gateHostTextBox.Text = MainTCOptions.GateHost;
+            gatePortTextBox.Text = MainTCOptions.GatePort;
+            radioButton2.Checked = MainTCOptions.UseRemoteGate;
         }
 
         private void radioButton_Proxy_CheckedChanged(object sender, EventArgs e)

@@ -44,8 +44,9 @@ namespace iUpdWebSrv
             WriteLog("Listening On: " + port.ToString());
             WriteLog("Directory: " + this.rootDir);
             // Runs until the thread is aborted by Stop; SocketException is swallowed so one failed
-            // accept does not end the loop, including the one raised when Stop closes the
-            // listener.
+            // accept does not end the loop. When Stop closes the listener, the accept raises
+            // SocketException on .NET Framework and ObjectDisposedException on Mono; the latter ends
+            // the loop instead of the process.
             while (!quit)
             {
                 try
@@ -56,6 +57,7 @@ namespace iUpdWebSrv
                     t.Start();
                 }
                 catch (SocketException) { }
+                catch (ObjectDisposedException) { quit = true; }
             }
 
         }

@@ -65,20 +65,7 @@ namespace Tests.PrideMex
         {
             var accepted = listener.AcceptTcpClientAsync();
             WaitUntil(() => accepted.IsCompleted, "the console connects");
-            ManualResetEvent ready = new ManualResetEvent(false);
-            GateConnection gate = new GateConnection(null, con => {
-                ready.WaitOne();
-                try {
-                    while (con.isConnected) {
-                        string data = "";
-                        if (con.Read(ref data) > 0)
-                            lock (received) received.Append(data);
-                    }
-                } catch (RdtException) { }
-                return false;
-            }, false);
-            gate.Client = accepted.Result;
-            ready.Set();
+            GateConnection gate = Tests.RdtGate.GateLink.AcceptingEnd(accepted.Result, received);
             return gate;
         }
 

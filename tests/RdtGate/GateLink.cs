@@ -31,6 +31,21 @@ namespace Tests.RdtGate
         bool Pump(GateConnection con, StringBuilder sink)
         {
             ready.WaitOne();
+            return Collect(con, sink);
+        }
+
+        /// <summary>The accepting end on an accepted client, collecting what it reads into sink.</summary>
+        public static GateConnection AcceptingEnd(TcpClient accepted, StringBuilder sink)
+        {
+            ManualResetEvent ready = new ManualResetEvent(false);
+            GateConnection gate = new GateConnection(null, con => { ready.WaitOne(); return Collect(con, sink); }, false);
+            gate.Client = accepted;
+            ready.Set();
+            return gate;
+        }
+
+        static bool Collect(GateConnection con, StringBuilder sink)
+        {
             try {
                 while (con.isConnected) {
                     string data = "";

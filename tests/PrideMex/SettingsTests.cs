@@ -71,6 +71,10 @@ namespace Tests.PrideMex
                 CheckBox lockInternet = (CheckBox)typeof(TeacherConsole).GetField("checkBox_LockInternet", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(next);
                 Assert.Equal("Internet sperren", lockInternet.Text);
                 Assert.Equal("Die ausgewählten Client-PCs herunterfahren?", next.TCTranslatedRessources.GetString("ShutdownQuestion"));
+                next.Show();
+                Pump(100);
+                ListView rows = (ListView)typeof(TeacherConsole).GetField("listView_Clients", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(next);
+                Assert.Equal("Nicht aktiv", rows.Items["PC02"].SubItems[1].Text);
                 using (TeacherConsoleConfigForm form = new TeacherConsoleConfigForm(next.MainTCOptions)) {
                     form.Show();
                     Pump(50);

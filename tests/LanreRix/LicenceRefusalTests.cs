@@ -36,7 +36,7 @@ namespace Tests.LanreRix
         }
 
         [Fact]
-        public void ActivationRequestsGoToTheServerNamedBySetting()
+        public async Task ActivationRequestsGoToTheServerNamedBySetting()
         {
             ClassVALVIVOComDLL._DALSANO_PRODUCTACTIVATION_ANSWER request = new ClassVALVIVOComDLL._DALSANO_PRODUCTACTIVATION_ANSWER {
                 SignDateUTC = 42, UpdatedSerialInfo = new byte[8], SerialNumber = new byte[20], HardDriveSerialNumber = new byte[20] };
@@ -59,7 +59,7 @@ namespace Tests.LanreRix
                 });
                 Assert.Equal((uint)VALVIVOAppCode.HDGNOERROR, SharedFunctions.SendActivationStrkToOnlineServer(request, out answer, out error, new ProxySettings()));
                 Assert.Equal(new byte[] { 7, 8, 9 }, answer);
-                Assert.Equal(Marshal.SizeOf(request), served.Result);
+                Assert.Equal(Marshal.SizeOf(request), await served);
             } finally {
                 server.Stop();
             }

@@ -2,13 +2,7 @@ namespace LanreRix
 {
     public enum WindowsVersion
     {
-        Unknown = 0,
-        WindowsXP,
-        WindowsVista,
-        Windows7,
-        Windows8,
-        Windows10,
-        Windows11
+        Unknown = 0
     }
 
     /// <summary>
@@ -60,8 +54,7 @@ namespace LanreRix
     {
         NoError = 0,
         UNKNOWN_STRUCTUREVERSION = 1,
-        HARDGUARDLICENSE_SERIALCHANGED = 2,
-        SERIALNOTCONFORM = 3
+        HARDGUARDLICENSE_SERIALCHANGED = 2
     }
 
     /// <summary>

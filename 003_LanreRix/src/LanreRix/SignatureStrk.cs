@@ -33,11 +33,6 @@ namespace LanreRix
             ModifyNullInitialisedSignature(inFullLicense, inMaxClients, inKeyRelease, inExpireDate, inGALDEVEX8SerStrk, inGALDEVEX9SerStrk);
         }
 
-        public string Name
-        {
-            get { return _name; }
-        }
-
         /// <summary>
         /// The licence key, encrypted; SharedFunctions.DecryptString64 gives it back.
         /// </summary>

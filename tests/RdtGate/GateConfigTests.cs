@@ -66,12 +66,12 @@ namespace Tests.RdtGate
         }
 
         [Fact]
-        public void ABadFileIsMovedToBakAndTheDefaultsAreWritten()
+        public void ABadFileIsMovedToBakRaisesRdtExceptionAndTheDefaultsAreWritten()
         {
             string path = NewPath("bad.bin");
             WriteGzip(path, "this is no config");
             RdtGateConfig config = new RdtGateConfig(true);
-            config.init(path);
+            Assert.Throws<RdtException>(() => config.init(path));
             Assert.Equal("this is no config", ReadGzip(Path.ChangeExtension(path, ".bak")));
             Assert.Equal("GaldevexProxy", config.GateName);
             Assert.Contains("<GateName>GaldevexProxy</GateName>", ReadGzip(path));

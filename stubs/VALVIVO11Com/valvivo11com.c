@@ -232,9 +232,6 @@ uint32_t VALVIVOGetAdvInfoEx(uint64_t ref, tGALDEVEX11AdvInfoStrk *info)
     Client *c = onlineClient(ref, &error, NULL, 0);
     if (!c) return error;
     memset(info, 0, sizeof *info);
-    info->osMajorVersion = 10;
-    info->osBuildNr = 19045;
-    info->osX64 = 1;
     strncpy((char *)info->CurrentUser, c->user, sizeof info->CurrentUser - 1);
     return 0;
 }

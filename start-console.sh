@@ -3,7 +3,7 @@
 # clients (under Xvfb when there is no display).
 cd "$(dirname "$0")"
 dotnet build 002_PrideMex/PrideMex.csproj -nologo -v q || exit 1
-export MONO_IOMAP=all VALVIVO_CLIENTS="${VALVIVO_CLIENTS:-$PWD/stubs/VALVIVO11Com/clients.txt}"
+export MONO_IOMAP=all MONO_WINFORMS_XIM_STYLE=disabled VALVIVO_CLIENTS="${VALVIVO_CLIENTS:-$PWD/stubs/VALVIVO11Com/clients.txt}"
 if [ -n "${DISPLAY:-}" ]; then
   exec mono 002_PrideMex/bin/Debug/net48/PrideMex.exe
 else

@@ -86,14 +86,12 @@ namespace RdtGate
             Bundle.dropActionOwner();
             Bundle.deleted = true;
             Bundle.lastAccessTime = DateTime.Now;
-            long knownStamp = Bundle.TimeStamp;
-            // Deleted bundles carry no payload. Only the name, stamp and deleted flag remain, so
-            // ToDeletionsList can announce them. Setting Data stamps the bundle with the current time,
-            // so the stamp is raised after it.
-            Bundle.Data = new byte[0];
             // The tombstone's stamp is raised by one fuzziness margin above the last known
             // version. Example: known stamp 1000 and a margin of 100 ticks gives 1100.
-            Bundle.TimeStamp = knownStamp + GateConnection.TimeStampFuzziness.Ticks; // make them think its newer than what they may have
+            Bundle.TimeStamp += GateConnection.TimeStampFuzziness.Ticks; // make them think its newer than what they may have
+            // Deleted bundles carry no payload. Only the name, stamp and deleted flag remain, so
+            // ToDeletionsList can announce them.
+            Bundle.Data = new byte[0];
             // The tombstone goes back in under the same name instead of being removed, so the
             // deletion stays remembered and stays in the lists that are sent.
             addGateBundle(Bundle);

@@ -23,9 +23,8 @@ namespace RdtGate {
                 mySerializer = new
          XmlSerializer(typeof(RdtGateConfig));
             } catch(Exception e) { throw new RdtException("mySerializer failed: "+e.ToString()); }
-            // Any failure in this block leaves the field defaults in place; only a bad file's
-            // RdtException reaches the caller. With write access, the finally block then writes
-            // those defaults to myPath.
+            // Any failure in this block leaves the field defaults in place. With write access, the
+            // finally block then writes those defaults to myPath.
             try{
             FileStream myFileStream =
              new FileStream(myPath,FileMode.Open, FileAccess.Read);
@@ -69,7 +68,6 @@ namespace RdtGate {
                     this.MemoryFlushInterval = 1;
             // DateOpened is never taken from the file; it always marks this load.
             this.DateOpened = DateTime.Now;
-            } catch (RdtException) { throw;
             } catch {
             }
             finally {

@@ -393,6 +393,7 @@ namespace PrideMex
             // 
             resources.ApplyResources(this.openTeacherConsoleToolStripMenuItem, "openTeacherConsoleToolStripMenuItem");
             this.openTeacherConsoleToolStripMenuItem.Name = "openTeacherConsoleToolStripMenuItem";
+            this.openTeacherConsoleToolStripMenuItem.Click += new System.EventHandler(this.notifyIcon1_ShowErrorDoubleClick);
             // 
             // ToolStripMenuItem_teacherConsoleFunctions
             // 

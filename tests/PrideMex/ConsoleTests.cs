@@ -230,7 +230,7 @@ namespace Tests.PrideMex
             Pump(50);
             Assert.False(console.Visible);
             Assert.False(console.IsDisposed);
-            Invoke("notifyIcon1_ShowErrorDoubleClick", console, System.EventArgs.Empty);
+            Click("openTeacherConsoleToolStripMenuItem");
             Pump(50);
             Assert.True(console.Visible);
             Click("closeToolStripMenuItem");

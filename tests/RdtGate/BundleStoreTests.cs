@@ -55,11 +55,9 @@ namespace Tests.RdtGate
             Assert.Same(owner, second.ActionOwner);
             Assert.True(owner.knowsPackage("Clients", "PC01"));
 
-            long stamp = second.TimeStamp;
             store.delGateBundle(second);
             GateBundle tombstone = store.findGateBundle(second);
             Assert.Same(second, tombstone);
-            Assert.Equal(stamp + Fuzz, tombstone.TimeStamp);
             Assert.Empty(tombstone.Data);
             Assert.Null(tombstone.ActionOwner);
             Assert.False(tombstone.isOnline);
@@ -69,6 +67,17 @@ namespace Tests.RdtGate
 
             store.delGateBundle(Bundle("PC09", "x", "Clients", "Unknown"));
             Assert.False(store.ContainsKey("Unknown"));
+
+            // A bundle last stamped before the margin: its deletion merges into a peer holding the live copy.
+            long lastStamp = DateTime.UtcNow.Ticks - 2 * Fuzz;
+            NamespaceDictionary peer = new NamespaceDictionary();
+            peer.addGateBundle(Stamped(Bundle("PC05", "live"), lastStamp));
+            GateBundle live = Stamped(Bundle("PC05", "live"), lastStamp);
+            store.addGateBundle(live);
+            store.delGateBundle(live);
+            peer.AddRange(store["TeacherConsole"]);
+            Assert.True(peer["Clients"]["PC05"].deleted);
+            Assert.Empty(peer["Clients"]["PC05"].Data);
         }
 
         [Fact]

@@ -66,12 +66,12 @@ namespace Tests.RdtGate
         }
 
         [Fact]
-        public void ABadFileIsMovedToBakRaisesRdtExceptionAndTheDefaultsAreWritten()
+        public void ABadFileIsMovedToBakAndTheDefaultsAreKeptAndWritten()
         {
             string path = NewPath("bad.bin");
             WriteGzip(path, "this is no config");
             RdtGateConfig config = new RdtGateConfig(true);
-            Assert.Throws<RdtException>(() => config.init(path));
+            config.init(path);
             Assert.Equal("this is no config", ReadGzip(Path.ChangeExtension(path, ".bak")));
             Assert.Equal("GaldevexProxy", config.GateName);
             Assert.Contains("<GateName>GaldevexProxy</GateName>", ReadGzip(path));

@@ -58,23 +58,21 @@ public class ListViewColumnSorter : IComparer
       listviewY = (ListViewItem)y;
 
       // Rows with only one subitem sort before rows with more, and this ignores the sort order.
-      // Two single-subitem rows are only compared when sorting column 0; otherwise -1 is returned
-      // for both x,y and y,x.
+      // Two single-subitem rows are only compared when sorting column 0; otherwise they are equal.
       if(listviewX.SubItems.Count ==1)
       {
          if(listviewY.SubItems.Count==1 && 0 == ColumnToSort)
          {
             if (GaldevexVersionPattern.IsMatch(listviewX.SubItems[ColumnToSort].Text) && GaldevexVersionPattern.IsMatch(listviewY.SubItems[ColumnToSort].Text))
             { //GaldevexVersion
-               int galdevexNumberA = 0;
-               int galdevexNumberB = 0;
+               Version galdevexNumberA = null;
+               Version galdevexNumberB = null;
 
-               // The dots are removed and the digits read as one integer, so "1.2.10" becomes 1210
-               // and "1.10.2" becomes 1102. Segments of different width therefore do not compare
-               // segment by segment. If either side has other characters or overflows int, the
-               // comparison falls back to case-insensitive text.
-               if(int.TryParse(listviewX.SubItems[ColumnToSort].Text.Replace(".", string.Empty), out galdevexNumberA) 
-                  && int.TryParse(listviewY.SubItems[ColumnToSort].Text.Replace(".", string.Empty), out galdevexNumberB))
+               // The versions compare segment by segment, so "1.2.10" sorts before "1.10.2". If
+               // either side is no version of two to four numbers, the comparison falls back to
+               // case-insensitive text.
+               if(Version.TryParse(listviewX.SubItems[ColumnToSort].Text, out galdevexNumberA) 
+                  && Version.TryParse(listviewY.SubItems[ColumnToSort].Text, out galdevexNumberB))
                {
                   if(galdevexNumberA == galdevexNumberB)
                   {
@@ -107,7 +105,7 @@ public class ListViewColumnSorter : IComparer
             return compareResult;
          }
 
-         return -1;
+         return listviewY.SubItems.Count == 1 ? 0 : -1;
       }
       else if(listviewY.SubItems.Count == 1)
       {
@@ -117,11 +115,11 @@ public class ListViewColumnSorter : IComparer
       // Both rows must have a subitem at ColumnToSort, or the indexer throws.
       if (GaldevexVersionPattern.IsMatch(listviewX.SubItems[ColumnToSort].Text) && GaldevexVersionPattern.IsMatch(listviewY.SubItems[ColumnToSort].Text))
       { //GaldevexVersionNumber
-         int galdevexNumberA = 0;
-         int galdevexNumberB = 0;
+         Version galdevexNumberA = null;
+         Version galdevexNumberB = null;
 
-         if (int.TryParse(listviewX.SubItems[ColumnToSort].Text.Replace(".", string.Empty), out galdevexNumberA)
-            && int.TryParse(listviewY.SubItems[ColumnToSort].Text.Replace(".", string.Empty), out galdevexNumberB))
+         if (Version.TryParse(listviewX.SubItems[ColumnToSort].Text, out galdevexNumberA)
+            && Version.TryParse(listviewY.SubItems[ColumnToSort].Text, out galdevexNumberB))
          {
             if (galdevexNumberA == galdevexNumberB)
             {

@@ -16,7 +16,7 @@ namespace Tests.LanreRix
             Assert.Equal(33, AllShared.HowSecureIsMyPassword("abcdefgh"));
             Assert.Equal(99, AllShared.HowSecureIsMyPassword("Abcdefg1"));
             Assert.Equal(100, AllShared.HowSecureIsMyPassword("Abcdef1!"));
-            Assert.Equal(24, AllShared.HowSecureIsMyPassword("Ab1!"));
+            Assert.Equal(25, AllShared.HowSecureIsMyPassword("Ab1!"));
             Assert.Equal(0, AllShared.HowSecureIsMyPassword("A"));
         }
 
@@ -81,10 +81,13 @@ namespace Tests.LanreRix
             Assert.Equal(0, sorter.Compare(Row("x", "Room"), Row("y", "ROOM")));
             Assert.Equal(-1, sorter.Compare(Row("single"), Row("x", "a")));
             Assert.Equal(1, sorter.Compare(Row("x", "a"), Row("single")));
+            Assert.Equal(0, sorter.Compare(Row("a"), Row("b")));
+            Assert.True(sorter.Compare(Row("x", "1.2.10"), Row("x", "1.10.2")) < 0);
             sorter.Order = SortOrder.Descending;
             Assert.True(sorter.Compare(Row("x", "9.9.9"), Row("x", "12.0.0")) > 0);
             sorter.SortColumn = 0;
             Assert.True(sorter.Compare(Row("1.2.3"), Row("1.2.4")) > 0);
+            Assert.True(sorter.Compare(Row("1.2.10"), Row("1.10.2")) > 0);
         }
     }
 }

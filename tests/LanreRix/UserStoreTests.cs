@@ -38,13 +38,12 @@ namespace Tests.LanreRix
         }
 
         [Fact]
-        public void MissingUsersXmlIsCreatedWithTheDemoUser()
+        public void MissingUsersXmlIsCreatedWithoutABuiltInAccount()
         {
             string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "users-new");
             File.Delete(Path.Combine(folder, "users.xml"));
-            Assert.Equal(@"D:\Test", ValidateIn(folder, "demo", "test"));
-            Assert.Contains("<Username>demo</Username>", File.ReadAllText(Path.Combine(folder, "users.xml")));
-            Assert.Null(ValidateIn(folder, "demo", "wrong"));
+            Assert.Null(ValidateIn(folder, "demo", "test"));
+            Assert.DoesNotContain("<Username>", File.ReadAllText(Path.Combine(folder, "users.xml")));
         }
 
         [Fact]

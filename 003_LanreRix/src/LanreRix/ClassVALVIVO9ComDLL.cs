@@ -352,8 +352,8 @@ namespace LanreRix
 
 
         /// <summary>
-        /// Four one-byte switches, 4 bytes in all. VALVIVOSetVisibility takes it by value, but
-        /// VALVIVOGetVisibility takes it by reference.
+        /// Four one-byte switches, 4 bytes in all. VALVIVOSetVisibility and VALVIVOGetVisibility
+        /// both take it by reference.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct _VISIBILITY
@@ -719,7 +719,7 @@ namespace LanreRix
         [DllImport("VALVIVO9Com.dll", EntryPoint = "VALVIVOSetVisibility", CallingConvention = CallingConvention.StdCall)
         ]
         internal static extern uint VALVIVO9SetVisibility(ulong inClientReference, byte[] inPassword,
-                                                      _VISIBILITY inVisibilityStrk, int outDesktopLink,
+                                                      ref _VISIBILITY inVisibilityStrk, int outDesktopLink,
                                                       int outStartMenuLink,
                                                       [Out] [MarshalAs(UnmanagedType.LPWStr)] StringBuilder
                                                           outErrMsg, Int32 inErrMsgBufferLen);

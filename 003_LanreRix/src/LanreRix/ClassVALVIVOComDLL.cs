@@ -116,7 +116,7 @@ namespace LanreRix
         /// The two link values are inputs here despite their out prefix; they are passed by value.
         /// </summary>
         [DllImport(VALVIVOCom11DLLName, EntryPoint = "VALVIVOSetVisibility", CallingConvention = CallingConvention.StdCall)]
-        internal static extern UInt32 VALVIVO9SetVisibility(UInt64 inClientReference, Byte[] inPassword, VISIBILITY inVisibilityStrk, Int32 outDesktopLink, Int32 outStartMenuLink, [Out, MarshalAs(UnmanagedType.LPWStr)] System.Text.StringBuilder outErrMsg, UInt32 inErrMsgBufferLen);
+        internal static extern UInt32 VALVIVO9SetVisibility(UInt64 inClientReference, Byte[] inPassword, ref VISIBILITY inVisibilityStrk, Int32 outDesktopLink, Int32 outStartMenuLink, [Out, MarshalAs(UnmanagedType.LPWStr)] System.Text.StringBuilder outErrMsg, UInt32 inErrMsgBufferLen);
         [DllImport(VALVIVOCom11DLLName, EntryPoint = "VALVIVOSetInternetBlockException", CallingConvention = CallingConvention.StdCall)]
         internal static extern UInt32 VALVIVO9SetInternetBlockException(UInt64 inClientReference, Byte[] inPassword, ref INET_POS_LIST inInternetBlockExceptionStrk, [Out, MarshalAs(UnmanagedType.LPWStr)] System.Text.StringBuilder outErrMsg, UInt32 inErrMsgBufferLen);
         /// <summary>

@@ -144,16 +144,15 @@ namespace LanreRix
             {
                 XmlSerializer ser = new XmlSerializer(typeof(Options));
 
-                StreamWriter sw = new StreamWriter(optfile);
+                using (StreamWriter sw = new StreamWriter(optfile))
+                {
+                    Options myclone = (Options)MemberwiseClone();
 
-                Options myclone = (Options)MemberwiseClone();
+                    myclone.CalculateNewChecksum();
 
-                myclone.CalculateNewChecksum();
-
-                myclone._internallicense = string.Empty;
-                ser.Serialize(sw, myclone);
-
-                sw.Close();
+                    myclone._internallicense = string.Empty;
+                    ser.Serialize(sw, myclone);
+                }
                 returncode = true;
             }
             catch (AccessViolationException)
@@ -196,9 +195,9 @@ namespace LanreRix
                 {
                     XmlSerializer ser = new XmlSerializer(typeof(Options));
 
-                    FileStream fs = new FileStream(optfile, FileMode.Open, FileAccess.Read);
-                    Options myclone = (Options)ser.Deserialize(fs);
-                    fs.Close();
+                    Options myclone;
+                    using (FileStream fs = new FileStream(optfile, FileMode.Open, FileAccess.Read))
+                        myclone = (Options)ser.Deserialize(fs);
 
                     _maximized = myclone.Maximized;
                     _location = myclone._location;

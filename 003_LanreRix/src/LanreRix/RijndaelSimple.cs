@@ -174,10 +174,12 @@ namespace LanreRix
 			
 			byte[] plainTextBytes = new byte [cipherTextBytes.Length];
 
-			// Start decrypting.
+			// Start decrypting; a read may return less than asked, so read until the end.
 			
-			int decryptedByteCount = cryptoStream.Read (plainTextBytes, 0, 
-				plainTextBytes.Length);
+			int decryptedByteCount = 0, readByteCount;
+			while ((readByteCount = cryptoStream.Read (plainTextBytes, decryptedByteCount, 
+				plainTextBytes.Length - decryptedByteCount)) > 0)
+				decryptedByteCount += readByteCount;
 			
 			// Close both streams.
 			

@@ -67,8 +67,6 @@ namespace RdtSharedFunctionality
                 }
 
                 // Passwords of 1 to 7 characters are scaled down; 8 or more keep the class score.
-                // Lengths 2 to 7 divide in integer arithmetic before the decimal cast, so the
-                // remainder is dropped: 99 at length 2 gives 99/64 = 1, times 2 = 2.
                 switch (inPassword.Length)
                 {
                     case 1:
@@ -76,22 +74,22 @@ namespace RdtSharedFunctionality
                         pwSecurityLevel = (byte)Math.Round(((decimal)pwSecurityLevel / (decimal)128));
                         break;
                     case 2:
-                        pwSecurityLevel = (byte)Math.Round(((decimal)(pwSecurityLevel / 64) * (decimal)2));
+                        pwSecurityLevel = (byte)Math.Round(((decimal)pwSecurityLevel / (decimal)64 * (decimal)2));
                         break;
                     case 3:
-                        pwSecurityLevel = (byte)Math.Round(((decimal)(pwSecurityLevel / 32) * (decimal)3));
+                        pwSecurityLevel = (byte)Math.Round(((decimal)pwSecurityLevel / (decimal)32 * (decimal)3));
                         break;
                     case 4:
-                        pwSecurityLevel = (byte)Math.Round(((decimal)(pwSecurityLevel / 16) * (decimal)4));
+                        pwSecurityLevel = (byte)Math.Round(((decimal)pwSecurityLevel / (decimal)16 * (decimal)4));
                         break;
                     case 5:
-                        pwSecurityLevel = (byte)Math.Round(((decimal)(pwSecurityLevel / 8) * (decimal)5));
+                        pwSecurityLevel = (byte)Math.Round(((decimal)pwSecurityLevel / (decimal)8 * (decimal)5));
                         break;
                     case 6:
-                        pwSecurityLevel = (byte)Math.Round(((decimal)(pwSecurityLevel / 8) * (decimal)6));
+                        pwSecurityLevel = (byte)Math.Round(((decimal)pwSecurityLevel / (decimal)8 * (decimal)6));
                         break;
                     case 7:
-                        pwSecurityLevel = (byte)Math.Round(((decimal)(pwSecurityLevel / 8) * (decimal)7));
+                        pwSecurityLevel = (byte)Math.Round(((decimal)pwSecurityLevel / (decimal)8 * (decimal)7));
                         break;
                 }
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using System.IO;
 using System.Xml;
@@ -32,12 +33,15 @@ namespace SharpFtpServer
             }
             else
             {
-                _users.Add(new User
-                {
-                    Username = "demo",
-                    Password = "test",
-                    HomeDir = @"D:\Test"
-                });
+                // The demo account is created only with a password set in the settings.
+                string demoPassword = ConfigurationManager.AppSettings["FtpDemoPassword"];
+                if (!String.IsNullOrEmpty(demoPassword))
+                    _users.Add(new User
+                    {
+                        Username = "demo",
+                        Password = demoPassword,
+                        HomeDir = @"D:\Test"
+                    });
                 using (TextWriter writer = new StreamWriter("users.xml"))
                 {
                     serializer.Serialize(writer, _users);

@@ -352,9 +352,8 @@ namespace RdtGate {
                         if (bytes_short == 0) { //! (re-)read size header from network stream
                             while (true) {
                                 len = GetStream().Read(tmpbuffer, 0, 1);
-                                if (len == 0) {
-                                    Thread.Sleep(ReadSleepTime);
-                                    continue;
+                                if (len == 0) { //! the remote side closed the connection
+                                    throw new RdtException("Connection closed by remote side.");
                                 }
                                 if (tmpbuffer[0] == 0) {
                                     break;
@@ -367,6 +366,9 @@ namespace RdtGate {
                             }
                         }
                         len = GetStream().Read(buffer, 0, Math.Min(bytes_short - (Int32)ms.Length, Client.ReceiveBufferSize));
+                        if (len == 0) {
+                            throw new RdtException("Connection closed by remote side.");
+                        }
                         ms.Write(buffer, 0, len);
                     }
                     brTotal = 2;
@@ -1036,6 +1038,7 @@ namespace RdtGate {
         public GatePackage(GatePackage gp) {
             _data = new Byte[gp._data.Length];
             gp._data.CopyTo(_data, 0);
+            this.MD5 = gp.MD5;
             this.Name = gp.Name;
             this.Namespace = gp.Namespace;
             this.isLocal = gp.isLocal;
@@ -1117,6 +1120,7 @@ namespace RdtGate {
 
         public static void unescapeString(String[] eChars, ref String eString) {
             int i;
+            eChars = (String[])eChars.Clone(); // the caller's list stays in its order
             Array.Reverse(eChars);
             i = eChars.Length;
             foreach (String ch in eChars) {

@@ -110,21 +110,25 @@ namespace RdtGate {
 
                 GZipStream gZipStream =  new GZipStream(myFileStream, CompressionMode.Compress);
 
-                mySerializer.Serialize(gZipStream, this);
-                // Closing the GZipStream writes the compressed trailer, so it must happen before
-                // the file is closed.
-                gZipStream.Close();
-                myFileStream.Close();
+                try {
+                    mySerializer.Serialize(gZipStream, this);
+                } finally {
+                    // Closing the GZipStream writes the compressed trailer, so it must happen before
+                    // the file is closed.
+                    gZipStream.Close();
+                    myFileStream.Close();
+                }
             }
         }
 
         /// <summary>
         /// When the instance is finalized, it records the closing time and persists it if writing
-        /// is allowed.
+        /// is allowed. A failed save is dropped, as an exception on the finalizer thread would end
+        /// the process.
         /// </summary>
         ~RdtGateConfig() {
 	        this.DateClosed = DateTime.Now;
-            if(this.allowDirectWriteAccess) this.save();
+            if(this.allowDirectWriteAccess) try { this.save(); } catch {}
         }
         public string GateName = "GaldevexProxy";
         public string RemoteHost;

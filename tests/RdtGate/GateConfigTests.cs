@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.IO.Compression;
+using System.Reflection;
 using System.Text;
 using RdtGate;
 using Xunit;
@@ -50,6 +51,11 @@ namespace Tests.RdtGate
             Assert.Equal(GateMemoryManagement.FlushToDisk, loaded.MemoryManagement);
 
             Assert.Throws<RdtException>(() => new RdtGateConfig().save());
+
+            // a save that fails when the finalizer runs must not throw on the finalizer thread
+            typeof(RdtGateConfig).GetField("myPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(loaded, Path.GetDirectoryName(path));
+            typeof(RdtGateConfig).GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(loaded, null);
+            GC.SuppressFinalize(loaded);
         }
 
         [Fact]

@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using RdtGate;
 using Xunit;
 
@@ -102,6 +106,42 @@ namespace Tests.RdtGate
             unconnected.isActionHandler = true;
             Assert.Throws<RdtException>(() => unconnected.isActionHandler = true);
             Assert.Throws<RdtException>(() => new GatePackage().Name = "a\0b");
+        }
+
+        [Fact]
+        public async Task ARemoteEndClosingInsideAPacketEndsTheReadWithRdtException()
+        {
+            foreach (string cutOff in new[] { "12", "12\0abc" }) {
+                TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                TcpClient remote = new TcpClient();
+                remote.Connect((IPEndPoint)listener.LocalEndpoint);
+                GateConnection gate = new GateConnection(null, con => false, false);
+                gate.Client = listener.AcceptTcpClient();
+                listener.Stop();
+                remote.GetStream().Write(Encoding.ASCII.GetBytes(cutOff), 0, cutOff.Length);
+                remote.Close();
+                while (!gate.GetStream().DataAvailable)
+                    Thread.Sleep(10);
+                string data = "";
+                Task<Exception> read = Task.Run(() => Record.Exception(() => gate.Read(ref data)));
+                Assert.Same(read, await Task.WhenAny(read, Task.Delay(5000)));
+                Assert.IsType<RdtException>(await read);
+            }
+        }
+
+        [Fact]
+        public void CopiedPackagesSerializeAndUnescapingLeavesTheCharacterListAsItWas()
+        {
+            GatePackage original = Package("PC01", "record of PC01");
+            Assert.Equal(original.serialize(), new GatePackage(original).serialize());
+
+            string[] chars = { "\0", "\r\n" };
+            string text = "a\0b\r\n";
+            GatePackage.escapeString(chars, ref text);
+            GatePackage.unescapeString(chars, ref text);
+            Assert.Equal("a\0b\r\n", text);
+            Assert.Equal(new[] { "\0", "\r\n" }, chars);
         }
     }
 }

@@ -44,9 +44,9 @@ namespace iUpdWebSrv
             WriteLog("Listening On: " + port.ToString());
             WriteLog("Directory: " + this.rootDir);
             // Runs until the thread is aborted by Stop; SocketException is swallowed so one failed
-            // accept does not end the loop. When Stop closes the listener, the accept raises
-            // SocketException on .NET Framework and ObjectDisposedException on Mono; the latter ends
-            // the loop instead of the process.
+            // accept does not end the loop. Once Stop has stopped the listener, an accept raises
+            // InvalidOperationException (ObjectDisposedException on Mono), which ends the loop
+            // instead of the process.
             while (!quit)
             {
                 try
@@ -57,7 +57,7 @@ namespace iUpdWebSrv
                     t.Start();
                 }
                 catch (SocketException) { }
-                catch (ObjectDisposedException) { quit = true; }
+                catch (InvalidOperationException) { quit = true; }
             }
 
         }
@@ -67,10 +67,11 @@ namespace iUpdWebSrv
         /// </summary>
         internal void WriteLog(string EventMessage)
         {
-            if (msgHandler != null)
+            MessageHandler handler = msgHandler;
+            if (handler != null)
             {
                 iUpdWebServerEventArgs e = new iUpdWebServerEventArgs(EventMessage);
-                msgHandler(e);
+                handler(e);
             }
         }
             
@@ -171,7 +172,7 @@ namespace iUpdWebSrv
                     this.fileStream = fi.Open(FileMode.Open, FileAccess.Read, FileShare.Read);
                     returnResult = "HTTP/1.1 200 Ok\n";
                     returnResult += "Server: iUpdWebSerber\n";
-                    returnResult += "Date: "+DateTime.Now.ToString("r")+"\n";
+                    returnResult += "Date: "+DateTime.UtcNow.ToString("r")+"\n";
                     returnResult += "Content-type: application/iUpdateFile\n";
                     returnResult+= "Expires: Sat, 26 Jul 1997 05:00:00 GMT\n";
                     returnResult += "Content-Disposition: filename= " + Path.GetFileName(fi.FullName) + "\n";

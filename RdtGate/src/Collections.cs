@@ -38,7 +38,7 @@ namespace RdtGate
                 // With copyContent, a new GateBundle is built from the package data plus the
                 // product. Otherwise the existing entries are handed to addGateBundle as they are.
                 if (copyContent)
-                    addGateBundle(new GateBundle((GatePackage)entry.Value, entry.Value.Product)); // create a copy
+                    addGateBundle(new GateBundle(entry.Value, entry.Value.Product)); // create a copy
                 else
                     addGateBundle(entry.Value);
             }
@@ -304,8 +304,6 @@ namespace RdtGate
             return false;
         }
 
-        private static object sync = new object();
-
         internal void AddRange(NamespaceDictionary namespaceDictionary)
         {
             foreach (KeyValuePair<string, BundleDictionary> entry in namespaceDictionary)
@@ -392,8 +390,8 @@ namespace RdtGate
         {
             // A probe bundle is built from the package so the lookup can use product, namespace
             // and name.
-            GateBundle perfectBundle = new GateBundle(Match, Product);
-            return findGateBundle(perfectBundle);
+            GateBundle probeBundle = new GateBundle(Match, Product);
+            return findGateBundle(probeBundle);
         }
         /// <summary>
         /// locates a GateBundle inside the hierarchical structure

@@ -48,7 +48,6 @@ namespace RdtGate
 				base.isOnline = true;
 			}
 		}
-		private object sync = new object();
 		internal DateTime lastAccessTime = DateTime.Now;
 		
 		public GateBundle():base()

@@ -431,7 +431,7 @@ namespace RdtGate {
             Byte[] buffer;
 
             if (cryptoKey == null) {
-                buffer = Encoding.ASCII.GetBytes(strSend.ToString());
+                buffer = Encoding.ASCII.GetBytes(strSend);
             } else {
                 cStream.Write(Encoding.ASCII.GetBytes(strSend), 0, strSend.Length);
                 cStream.FlushFinalBlock();
@@ -449,7 +449,7 @@ namespace RdtGate {
             try {
                 st.Write(Encoding.ASCII.GetBytes(xlen), 0, xlen.Length);
                 st.Write(buffer, 0, buffer.Length);
-                st.Write(DZT, 0, 2);
+                st.Write(DZT, 0, DZT.Length);
                 st.Flush();
             } catch (Exception) {
                 return false;
@@ -525,10 +525,7 @@ namespace RdtGate {
          */
         public void initRemote() {
             if (Client == null) {
-                if (Client == null) {
-                    throw new RdtException("GateClient not connected to RdtGate.");
-                }
-                Client = Client;
+                throw new RdtException("GateClient not connected to RdtGate.");
             }
             lock (TransactionLock) {
                 sendString("INIT_REMOTE", Client);
@@ -678,9 +675,6 @@ namespace RdtGate {
             if (PackageList.Count == 0 || ActionString.Length == 0) {
                 return;
             }
-            if (PackageList.Count == 0) {
-                return;
-            }
             if (Client == null) {
                 if (this.Client == null) {
                     throw new RdtException("GateClient not connected to RdtGate.");
@@ -800,7 +794,7 @@ namespace RdtGate {
             if (Config == null) {
                 return;
             }
-            if (isRemote == true) {
+            if (isRemote) {
                 return;
             }
             if (Client == null) {
@@ -817,7 +811,7 @@ namespace RdtGate {
                 sendString(String.Format("LocalPort={0}", Config.LocalPort));
                 sendString(String.Format("LocalSecurity={0}", Config.LocalSecurity));
                 sendString(String.Format("MemoryFlushInterval={0}", Config.MemoryFlushInterval));
-                sendString(String.Format("MemoryManagement={0}", ((Int32)Config.MemoryManagement).ToString()));
+                sendString(String.Format("MemoryManagement={0}", (Int32)Config.MemoryManagement));
                 sendString(String.Format("RemoteHost={0}", Config.RemoteHost));
                 sendString(String.Format("RemotePort={0}", Config.RemotePort));
                 sendString(String.Format("RemoteSecurity={0}", Config.RemoteSecurity));
@@ -937,7 +931,7 @@ namespace RdtGate {
             }
             return false;
         }
-    } //class gateConenction
+    } //class GateConnection
 
     //! GatePackage - contains any data present in local RdtGate instance
     public class GatePackage {
@@ -1017,9 +1011,7 @@ namespace RdtGate {
         }
 
         public Boolean matches(GatePackage gp) {
-            Int32 i = 0;
-            i = 0;
-            for (; i < gp.MD5.Length; i++) {
+            for (Int32 i = 0; i < gp.MD5.Length; i++) {
                 if (MD5[i] != gp.MD5[i]) {
                     return false;
                 }

@@ -2,7 +2,7 @@
  * Stand-in for VALVIVO11Com.DLL, the native library that talks to the client PCs of a room.
  * The real library cannot be had; this one simulates the client PCs listed in the text file named by
  * the environment variable VALVIVO_CLIENTS (see clients.txt), with only the entry points that the
- * console's jobs call. Set calls change the simulated state and print each change on standard output;
+ * console calls. Set calls change the simulated state and print each change on standard output;
  * a call on an unknown or offline client answers with an error code and its message. Every licence
  * entry point refuses.
  */

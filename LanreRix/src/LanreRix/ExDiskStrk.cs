@@ -107,7 +107,7 @@ namespace LanreRix
         {
             // -1 means no byte length was supplied, so the value is derived from Len in units of
             // 1024 bytes; Len 2048 gives 2097152.
-            get { if (_length == -1) return (Int64)(_len * 1024); else return _length; }
+            get { if (_length == -1) return _len * 1024; else return _length; }
             set { _length = value; }
         }
         /// <summary>
@@ -209,9 +209,9 @@ namespace LanreRix
             // else is decoded with the system ANSI code page. The array must hold at least three
             // bytes.
             if ((inDiskStrk.FileSystem[0] != 0) && (inDiskStrk.FileSystem[1] == 0) && (inDiskStrk.FileSystem[2] != 0))
-                this.FileSystem = System.Text.Encoding.Unicode.GetString(inDiskStrk.FileSystem, 0, (int)inDiskStrk.FileSystemLen).TrimEnd('\0');
+                this.FileSystem = System.Text.Encoding.Unicode.GetString(inDiskStrk.FileSystem, 0, inDiskStrk.FileSystemLen).TrimEnd('\0');
             else
-                this.FileSystem = System.Text.Encoding.Default.GetString(inDiskStrk.FileSystem, 0, (int)inDiskStrk.FileSystemLen).TrimEnd('\0');
+                this.FileSystem = System.Text.Encoding.Default.GetString(inDiskStrk.FileSystem, 0, inDiskStrk.FileSystemLen).TrimEnd('\0');
             this.ID = inDiskStrk.ID;
             this.Len = inDiskStrk.Len;
             this.Mode = inDiskStrk.Mode;
@@ -219,9 +219,9 @@ namespace LanreRix
             // The encoding test reads FileSystem, not Name, so both strings are assumed to share
             // one encoding.
             if ((inDiskStrk.FileSystem[0] != 0) && (inDiskStrk.FileSystem[1] == 0) && (inDiskStrk.FileSystem[2] != 0))
-                this.Name = System.Text.Encoding.Unicode.GetString(inDiskStrk.Name, 0, (int)inDiskStrk.NameLen).TrimEnd('\0') + "_DPid" + inDiskStrk.Disk.ToString() + inDiskStrk.Part.ToString();
+                this.Name = System.Text.Encoding.Unicode.GetString(inDiskStrk.Name, 0, inDiskStrk.NameLen).TrimEnd('\0') + "_DPid" + inDiskStrk.Disk.ToString() + inDiskStrk.Part.ToString();
             else
-                this.Name = System.Text.Encoding.Default.GetString(inDiskStrk.Name, 0, (int)inDiskStrk.NameLen).TrimEnd('\0') + "_DPid" + inDiskStrk.Disk.ToString() + inDiskStrk.Part.ToString();
+                this.Name = System.Text.Encoding.Default.GetString(inDiskStrk.Name, 0, inDiskStrk.NameLen).TrimEnd('\0') + "_DPid" + inDiskStrk.Disk.ToString() + inDiskStrk.Part.ToString();
             this.Part = inDiskStrk.Part;
             this.Parttype = inDiskStrk.PartType;
             this.SN = inDiskStrk.SN;
@@ -244,17 +244,17 @@ namespace LanreRix
             this.Disk = inExDiskStrk.Disk;
             this.DriveLetter = inExDiskStrk.DriveLetter;
             if ((inExDiskStrk.FileSystem[0] != 0) && (inExDiskStrk.FileSystem[1] == 0) && (inExDiskStrk.FileSystem[2] != 0))
-                this.FileSystem = System.Text.Encoding.Unicode.GetString(inExDiskStrk.FileSystem, 0, (int)inExDiskStrk.FileSystemLen).TrimEnd('\0');
+                this.FileSystem = System.Text.Encoding.Unicode.GetString(inExDiskStrk.FileSystem, 0, inExDiskStrk.FileSystemLen).TrimEnd('\0');
             else
-                this.FileSystem = System.Text.Encoding.Default.GetString(inExDiskStrk.FileSystem, 0, (int)inExDiskStrk.FileSystemLen).TrimEnd('\0');
+                this.FileSystem = System.Text.Encoding.Default.GetString(inExDiskStrk.FileSystem, 0, inExDiskStrk.FileSystemLen).TrimEnd('\0');
             this.ID = inExDiskStrk.ID;
             this.Len = inExDiskStrk.Len;
             this.Mode = inExDiskStrk.Mode;
             this.Mounted = Convert.ToBoolean(inExDiskStrk.Mounted);
             if ((inExDiskStrk.FileSystem[0] != 0) && (inExDiskStrk.FileSystem[1] == 0) && (inExDiskStrk.FileSystem[2] != 0))
-                this.Name = System.Text.Encoding.Unicode.GetString(inExDiskStrk.Name, 0, (int)inExDiskStrk.NameLen).TrimEnd('\0') + "_DPid" + inExDiskStrk.Disk.ToString() + inExDiskStrk.Part.ToString();
+                this.Name = System.Text.Encoding.Unicode.GetString(inExDiskStrk.Name, 0, inExDiskStrk.NameLen).TrimEnd('\0') + "_DPid" + inExDiskStrk.Disk.ToString() + inExDiskStrk.Part.ToString();
             else
-                this.Name = System.Text.Encoding.Default.GetString(inExDiskStrk.Name, 0, (int)inExDiskStrk.NameLen).TrimEnd('\0') + "_DPid" + inExDiskStrk.Disk.ToString() + inExDiskStrk.Part.ToString();
+                this.Name = System.Text.Encoding.Default.GetString(inExDiskStrk.Name, 0, inExDiskStrk.NameLen).TrimEnd('\0') + "_DPid" + inExDiskStrk.Disk.ToString() + inExDiskStrk.Part.ToString();
             this.Part = inExDiskStrk.Part;
             this.Parttype = inExDiskStrk.PartType;
             this.SN = inExDiskStrk.SN;

@@ -24,7 +24,7 @@ namespace RdtSharedFunctionality
 
                 foreach (char c in inPassword)
                 {
-                    if (c >= 65 && c <= 90) //A-Z
+                    if (c >= 'A' && c <= 'Z')
                     {
                         if (!bUpperCase)
                         {
@@ -32,7 +32,7 @@ namespace RdtSharedFunctionality
                             pwSecurityLevel += 33;
                         }
                     }
-                    else if (c >= 97 && c <= 122) //a-z
+                    else if (c >= 'a' && c <= 'z')
                     {
                         if (!bLowerCase)
                         {
@@ -40,7 +40,7 @@ namespace RdtSharedFunctionality
                             pwSecurityLevel += 33;
                         }
                     }
-                    else if (c >= 48 && c <= 57) //0-9
+                    else if (c >= '0' && c <= '9')
                     {
                         if (!bNumeric)
                         {
@@ -71,25 +71,25 @@ namespace RdtSharedFunctionality
                 {
                     case 1:
                         // Length 1 divides as decimals: 33/128 rounds to 0.
-                        pwSecurityLevel = (byte)Math.Round(((decimal)pwSecurityLevel / (decimal)128));
+                        pwSecurityLevel = (byte)Math.Round((decimal)pwSecurityLevel / 128);
                         break;
                     case 2:
-                        pwSecurityLevel = (byte)Math.Round(((decimal)pwSecurityLevel / (decimal)64 * (decimal)2));
+                        pwSecurityLevel = (byte)Math.Round((decimal)pwSecurityLevel / 64 * 2);
                         break;
                     case 3:
-                        pwSecurityLevel = (byte)Math.Round(((decimal)pwSecurityLevel / (decimal)32 * (decimal)3));
+                        pwSecurityLevel = (byte)Math.Round((decimal)pwSecurityLevel / 32 * 3);
                         break;
                     case 4:
-                        pwSecurityLevel = (byte)Math.Round(((decimal)pwSecurityLevel / (decimal)16 * (decimal)4));
+                        pwSecurityLevel = (byte)Math.Round((decimal)pwSecurityLevel / 16 * 4);
                         break;
                     case 5:
-                        pwSecurityLevel = (byte)Math.Round(((decimal)pwSecurityLevel / (decimal)8 * (decimal)5));
+                        pwSecurityLevel = (byte)Math.Round((decimal)pwSecurityLevel / 8 * 5);
                         break;
                     case 6:
-                        pwSecurityLevel = (byte)Math.Round(((decimal)pwSecurityLevel / (decimal)8 * (decimal)6));
+                        pwSecurityLevel = (byte)Math.Round((decimal)pwSecurityLevel / 8 * 6);
                         break;
                     case 7:
-                        pwSecurityLevel = (byte)Math.Round(((decimal)pwSecurityLevel / (decimal)8 * (decimal)7));
+                        pwSecurityLevel = (byte)Math.Round((decimal)pwSecurityLevel / 8 * 7);
                         break;
                 }
             }
@@ -112,16 +112,9 @@ namespace RdtSharedFunctionality
 
             outByteArray = new byte[inCount];
 
-            for (int i = 0;null!=a && i< a.Length &&i < inCount; i++)
+            for (int i = 0; i < a.Length && i < inCount; i++)
             {
-                try
-                {
-                    outByteArray[i] = Convert.ToByte(a[i]);
-                }
-                catch
-                {
-                    outByteArray[i] = 0;
-                }
+                outByteArray[i] = a[i];
             }
         }
         /// <summary>
